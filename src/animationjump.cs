@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class animationjump : MonoBehaviour
+{
+	public animationjump()
+	{
+	}
+
+	private void Start()
+	{
+		// Starts the kill clip five seconds in rather than at its beginning.
+		base.animation["kill"].time = 5f;
+		base.animation.Play("kill");
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class levelsdrag : MonoBehaviour
+{
+	public Transform Group;
+
+	private float pos1;
+
+	private float pos2;
+
+	private Vector3 pos;
+
+	public levelsdrag()
+	{
+	}
+
+	private void OnMouseDown()
+	{
+		this.pos1 = Input.mousePosition.x;
+	}
+
+	private void OnMouseDrag()
+	{
+		this.pos2 = Input.mousePosition.x;
+		// Offset is measured from the press point, not the last frame, so a held drag keeps
+		// moving; 100 pixels moves 0.01 units per frame.
+		float single = (this.pos1 - this.pos2) / 10000f;
+		Group.transform.position = new Vector3(Group.transform.position.x - single, Group.transform.position.y, Group.transform.position.z);
+	}
+
+	private void OnMouseUp()
+	{
+		this.pos2 = Input.mousePosition.x;
+		this.pos1 = 0f;
+		this.pos2 = 0f;
+	}
+
+	private void Start()
+	{
+		base.transform.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+	}
+
+	private void Update()
+	{
+	}
+}

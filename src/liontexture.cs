@@ -1,0 +1,31 @@
+using UnityEngine;
+
+
+
+
+/// <summary>
+/// Holds no behaviour; Start and Update are both empty.
+/// </summary>
+public class liontexture : MonoBehaviour {
+
+	// Use this for initialization
+
+	
+
+	void Start () {
+
+	
+
+	}
+
+	
+
+	// Update is called once per frame
+
+	void Update () {
+
+	
+
+	}
+
+}

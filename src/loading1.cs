@@ -1,0 +1,34 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class loading1 : MonoBehaviour
+{
+	private GUITexture bg;
+
+	public static string levelname1;
+
+	public loading1()
+	{
+	}
+
+	private void Awake()
+	{
+		this.bg = GameObject.Find("bg").guiTexture;
+		this.bg.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+	}
+
+	private IEnumerator waittoload(float sec)
+	{
+		yield return new WaitForSeconds(sec);
+		Application.LoadLevel(string.Concat(string.Empty, loading1.levelname1));
+	}
+
+	private void Update()
+	{
+		// Progress runs 0 to 1 and doubles as the wait in seconds; a new coroutine starts every
+		// frame until the load happens.
+		float streamProgressForLevel = Application.GetStreamProgressForLevel(string.Concat(string.Empty, loading1.levelname1));
+		base.StartCoroutine(this.waittoload(streamProgressForLevel));
+	}
+}

@@ -1,0 +1,95 @@
+using System;
+using UnityEngine;
+
+public class moregamesBtn : MonoBehaviour
+{
+	private GameObject count;
+
+	private GUIText countext;
+
+	private GUITexture notification;
+
+	public GUITexture Moregames;
+
+	private int currentIndex;
+
+	private string loadLevelName;
+
+	public moregamesBtn()
+	{
+	}
+
+	public void SetToActiveButton(GameObject gObject, string loadLevel, int cIndex)
+	{
+		this.loadLevelName = loadLevel;
+		this.currentIndex = cIndex;
+		// The second tween begins as the first ends, at 0.1 plus 0.1, and on completion calls
+		// RequestToLoadLevel on this object.
+		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart" }));
+		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", base.gameObject }));
+	}
+
+	private void Start()
+	{
+		this.Moregames = GameObject.Find("Moregames").guiTexture;
+		string str = PlayerPrefs.GetString("newgamename");
+		// Appends the promoted name only if it is in neither list; IndexOf is a substring test, so
+		// a name inside a longer stored name counts as present.
+		if (PlayerPrefs.GetString("oldgames").IndexOf(LoadXML.newgamename) < 0 && str.IndexOf(LoadXML.newgamename) < 0)
+		{
+			string[] strArrays = new string[] { str, "_", LoadXML.newgamename };
+			PlayerPrefs.SetString("newgamename", string.Concat(strArrays));
+		}
+		str = PlayerPrefs.GetString("newgamename");
+		char[] chrArray = new char[] { '_' };
+		string[] strArrays1 = str.Split(chrArray);
+		this.count = GameObject.Find("countTxt");
+		// Badge image by part count: one part shows m, two show m1, up to m5 for six or more;
+		// "newgms_a_b" splits into 3 and shows m2.
+		if ((int)strArrays1.Length <= 1)
+		{
+			base.transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
+		}
+		else if ((int)strArrays1.Length == 2)
+		{
+			base.transform.guiTexture.texture = Resources.Load("Moregames/m1") as Texture2D;
+		}
+		else if ((int)strArrays1.Length == 3)
+		{
+			base.transform.guiTexture.texture = Resources.Load("Moregames/m2") as Texture2D;
+		}
+		else if ((int)strArrays1.Length == 4)
+		{
+			base.transform.guiTexture.texture = Resources.Load("Moregames/m3") as Texture2D;
+		}
+		else if ((int)strArrays1.Length == 5)
+		{
+			base.transform.guiTexture.texture = Resources.Load("Moregames/m4") as Texture2D;
+		}
+		else if ((int)strArrays1.Length >= 6)
+		{
+			base.transform.guiTexture.texture = Resources.Load("Moregames/m5") as Texture2D;
+		}
+	}
+
+	private void OnButtonClick(GameObject btnClick)
+	{
+		if (!btnClick.GetComponent<ButtonScalingAnimation>())
+		{
+			btnClick.AddComponent<ButtonScalingAnimation>();
+		}
+		btnClick.GetComponent<ButtonScalingAnimation>().OnButtonClick(base.gameObject);
+	}
+
+	private void OnMouseDown()
+	{
+		this.SetToActiveButton(this.Moregames.gameObject, string.Empty, 1);
+		// Moves the pending names into oldgames so later Start calls do not add them as new again.
+		PlayerPrefs.SetString("oldgames", string.Concat(new string[] { PlayerPrefs.GetString("oldgames"), "_", PlayerPrefs.GetString("newgamename") }));
+		base.transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
+		// A single part, so the badge shows m until another name arrives.
+		PlayerPrefs.SetString("newgamename", "newgms");
+		Debug.Log("MoreGames>>>");
+		GameConfigs2015.moreGames();
+	}
+}
