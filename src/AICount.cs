@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Switched off by newstatus; nothing else is asked of it.
+/// </summary>
+public class AICount : MonoBehaviour
+{
+}
