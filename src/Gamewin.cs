@@ -99,7 +99,6 @@ public class Gamewin : MonoBehaviour
 
 
 
-		PlayerPrefs.SetInt (gameEnum.Totalcash,PlayerPrefs.GetInt(gameEnum.Totalcash) + leveltarget.coinscollected*100);
 		GSConfig.checkAchievments ();
 
 	}

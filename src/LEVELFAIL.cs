@@ -61,8 +61,6 @@ public class Levelfail : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("Collectedcoins").gameObject, iTween.Hash("y",0.615,"time",1,"delay",1, "easetype", "easeOutQuint" ) );
 			iTween.MoveTo(GameObject.Find("Coinsamount").gameObject, iTween.Hash("y",0.615,"time",1,"delay",1, "easetype", "easeOutQuint" ) );
 
-
-			PlayerPrefs.SetInt(gameEnum.Totalcash, PlayerPrefs.GetInt(gameEnum.Totalcash)+(leveltarget.coinscollected*100));
 		// The ad starts at 1.5 s, together with the last panels.
 		Invoke("ShowAd",1.5f);
 	}

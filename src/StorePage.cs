@@ -42,6 +42,7 @@ public class StorePage : MonoBehaviour
 		checkLocks ();
 
 		string base64EncodedPublicKey = "YOUR_GOOGLE_PLAY_LICENSE_KEY";
+		GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 		onTimeclick = false;
 		// storecount is the 1-based icon page. Taps keep it within 1..2, so the page-3 position in
 		// storemove is never reached from here.
@@ -206,6 +207,7 @@ public class StorePage : MonoBehaviour
 
 	void OnDisable ()
 	{
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
 	}
 
 

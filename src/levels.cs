@@ -9,17 +9,17 @@ public class levels : MonoBehaviour {
 	{
 		if(GUI.Button(new Rect(0,0,100,100),"LEVEL1"))
 		{
-			// Only LEVEL1 and LEVEL2 go through the Loading scene and set levelnumber.
-			// changetexture reads menucamera.levelnumber instead.
+			// Only LEVEL1 and LEVEL2 go through the Loading scene and set menucamera.levelnumber,
+			// which loading and changetexture read.
 			loading.levelname="LEVEL1";
 			Application.LoadLevel("Loading");
-			levelnumber=1;
+			menucamera.levelnumber=1;
 		}
 		if(GUI.Button(new Rect(0,150,100,100),"LEVEL2"))
 		{
 			loading.levelname="LEVEL2";
 			Application.LoadLevel("Loading");
-			levelnumber=2;
+			menucamera.levelnumber=2;
 		}
 		if(GUI.Button(new Rect(0,300,100,100),"LEVEL3"))
 		{

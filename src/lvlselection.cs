@@ -75,10 +75,10 @@ public class lvlselection : MonoBehaviour
 
 	{
 
-		// Play works only after a level is tapped, since levelnumber stays 0 until then, and while
-		// loading1.levelname1 is not empty. It then sets that name to upgradelion before loading
-		// Loading1.
-		if(GameObject.Find("Play").guiTexture.GetScreenRect().Contains(pos) && loading1.levelname1 != string.Empty && levelnumber != 0)
+		// Play works only once a level is chosen, since menucamera.levelnumber is 0 until then,
+		// and while loading1.levelname1 is not empty. It then sets that name to upgradelion before
+		// loading Loading1.
+		if(GameObject.Find("Play").guiTexture.GetScreenRect().Contains(pos) && loading1.levelname1 != string.Empty && menucamera.levelnumber != 0)
 
 		{					// Invokes the play button.
 
@@ -114,7 +114,7 @@ public class lvlselection : MonoBehaviour
 
 		{
 
-			levelnumber = 1;
+			menucamera.levelnumber = 1;
 
 		}
 
@@ -124,7 +124,7 @@ public class lvlselection : MonoBehaviour
 
 		{
 
-			levelnumber = 2;
+			menucamera.levelnumber = 2;
 
 		}
 

@@ -391,7 +391,7 @@ public class menucamera : MonoBehaviour
             SetToActiveButton(RemoveAds.gameObject, String.Empty, 1);
             // The order of allSkus matters: index 0 is bought from the remove-ads button, and
             // index 2 by the unlock-levels button and the unlock dialog.
-            GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[0]);
+            GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[0]);
         }
 
         if (Close.GetScreenRect().Contains(pos))
@@ -673,7 +673,7 @@ public class menucamera : MonoBehaviour
     public void LevelsPurchaseSuccessful()
     {
         Debug.Log("BTN_UNLOCK_LEVELS");
-        GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[2]);
+        GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[2]);
         for (int i = 1; i <= 10; i++)
         {
             if (i <= PlayerPrefs.GetInt(gameEnum.LevelsUnlocked))
@@ -707,7 +707,7 @@ public class menucamera : MonoBehaviour
             // Only YES starts the unlock-all purchase. NO just closes without changing anything.
             case MNDialogResult.YES:
 
-                GoogleIAB.purchaseProduct(OBMENOInApps.Instance.allSkus[2]);
+                GoogleIAB.purchaseProduct(MTSInApps.Instance.allSkus[2]);
 
                 Debug.Log("Yes button pressed");
                 break;

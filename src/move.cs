@@ -979,7 +979,7 @@ public class move : MonoBehaviour
             leveltarget.coinscollected++;
             // The total is written to PlayerPrefs on every pickup, so coins count even if the
             // level is never finished.
-            PlayerPrefs.SetInt(gameEnum.Collectedcoins, PlayerPrefs.GetInt(gameEnum.Collectedcoins) + leveltarget.coinscollected);
+            PlayerPrefs.SetInt(gameEnum.Collectedcoins, PlayerPrefs.GetInt(gameEnum.Collectedcoins) + 1);
 
         }
     }
