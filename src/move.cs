@@ -369,7 +369,7 @@ public class move : MonoBehaviour
                 {
 
                 }
-                if (GameObject.Find("Attack").guiTexture.HitTest(Input.GetTouch(i).position))
+                if (attackbtn.HitTest(Input.GetTouch(i).position))
                 {
                     if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
