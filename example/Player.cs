@@ -79,12 +79,12 @@ public static class Player
 					}
 				}
 				string text = PlayerPrefs.GetString(w[1]);
-				Print(w[1] + " = " + (text.Length > 0 ? text : PlayerPrefs.GetInt(w[1]).ToString()));
+				Engine.Log(w[1] + " = " + (text.Length > 0 ? text : PlayerPrefs.GetInt(w[1]).ToString()));
 				break;
 			case "answer":
 				if (MobileNativeDialog.open == null)
 				{
-					Print("no dialog is open");
+					Engine.Log("no dialog is open");
 				}
 				else
 				{
@@ -95,7 +95,7 @@ public static class Player
 				Engine.Load(w[1]);
 				break;
 			default:
-				Print("unknown command: " + command);
+				Engine.Log("unknown command: " + command);
 				break;
 		}
 		Flush();
@@ -119,7 +119,7 @@ public static class Player
 			GameObject go = Engine.Find(w[1]);
 			if (go == null || go.guiTexture == null)
 			{
-				Print("no GUI object " + w[1]);
+				Engine.Log("no GUI object " + w[1]);
 				return;
 			}
 			Rect r = go.guiTexture.GetScreenRect();
@@ -127,7 +127,7 @@ public static class Player
 			y = r.y + r.height / 2f;
 			if (x < 0f || x >= Screen.width || y < 0f || y >= Screen.height)
 			{
-				Print(w[1] + " is off screen");
+				Engine.Log(w[1] + " is off screen");
 				return;
 			}
 		}
@@ -156,14 +156,14 @@ public static class Player
 	{
 		if (w.Length < 2)
 		{
-			Print("labels: " + string.Join(" | ", Engine.Labels));
+			Engine.Log("labels: " + string.Join(" | ", Engine.Labels));
 			return;
 		}
 		string name = string.Join(" ", w, 1, w.Length - 1);
 		GameObject go = Engine.Find(name);
 		if (go == null)
 		{
-			Print("no object " + name);
+			Engine.Log("no object " + name);
 			return;
 		}
 		string line = name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", at " + go.transform.position;
@@ -179,7 +179,7 @@ public static class Player
 		{
 			line += ", text \"" + go.GetComponent<TextMesh>().text + "\"";
 		}
-		Print(line);
+		Engine.Log(line);
 	}
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -83,14 +83,14 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A 10 by 10 pixel GUI texture at height y (a fraction of the screen) and its own x.
+	/// A 10 by 30 pixel GUI texture at height y (a fraction of the screen) and its own x.
 	/// </summary>
 	static GUITexture Gui(string name, float y, Transform parent = null, float alpha = 1f)
 	{
 		GameObject go = Obj(name, 0.12f + 0.0135f * slot++, y, 1f, parent);
 		go.transform.localScale = new Vector3(0f, 0f, 1f);
 		GUITexture texture = go.AddComponent<GUITexture>();
-		texture.pixelInset = new Rect(0f, 0f, 10f, 10f);
+		texture.pixelInset = new Rect(0f, 0f, 10f, 30f);
 		texture.color = new Color(1f, 1f, 1f, alpha);
 		return texture;
 	}
