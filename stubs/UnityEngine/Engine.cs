@@ -204,6 +204,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 			{
 				go.destroyed = true;
+				go.components.ForEach(c => c.destroyed = true);
 			}
 			objects.Clear();
 			sceneNames.Clear();

@@ -136,7 +136,17 @@ namespace UnityEngine
 			return Mathf.Repeat((float)(radians * 180.0 / Math.PI), 360f);
 		}
 
-		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+		public static Quaternion Inverse(Quaternion q)
+		{
+			float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
+			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+		}
+
+		internal static Quaternion Normalize(Quaternion q)
+		{
+			float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+		}
 
 		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
@@ -175,9 +185,7 @@ namespace UnityEngine
 			{
 				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
 			}
-			Quaternion q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
-			float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
-			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)

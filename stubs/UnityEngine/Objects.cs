@@ -306,11 +306,11 @@ namespace UnityEngine
 		{
 			Vector3 pivot = worldPosition;
 			worldPosition += offset;
-			worldRotation = turn * worldRotation;
+			worldRotation = Quaternion.Normalize(turn * worldRotation);
 			foreach (Transform child in AllChildren())
 			{
 				child.worldPosition = pivot + offset + turn * (child.worldPosition - pivot);
-				child.worldRotation = turn * child.worldRotation;
+				child.worldRotation = Quaternion.Normalize(turn * child.worldRotation);
 			}
 		}
 
