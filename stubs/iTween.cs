@@ -116,7 +116,7 @@ public class iTween : MonoBehaviour
 	{
 		if (kind == "fade")
 		{
-			SetAlpha(gameObject, from.x + (to.x - from.x) * e);
+			SetAlpha(gameObject, from.x * (1f - e) + to.x * e);
 			return;
 		}
 		Vector3 now = kind == "move" ? transform.position : transform.localScale;
@@ -130,7 +130,7 @@ public class iTween : MonoBehaviour
 			}
 			else if (args.ContainsKey(axes[i]))
 			{
-				v[i] = a[i] + (b[i] - a[i]) * e;
+				v[i] = a[i] * (1f - e) + b[i] * e;
 			}
 		}
 		Vector3 result = new Vector3(v[0], v[1], v[2]);
