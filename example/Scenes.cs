@@ -149,8 +149,11 @@ public static class Scenes
 		store.StorePageGroup = Group("StorePageGroup", -0.3f, "storeFooter", "storeNext", "storePrevious", "storeBack");
 		Gui("storeBg", 0f, store.StorePageGroup, 0f);
 		Gui("Storeblkscreen", 0f, store.StorePageGroup, 0f);
-		store.StoreIconGroups = Group("StoreIcons", -0.87f, "storeNOADS", "storeBasicPack", "storeValuePack", "storeMegaPack", "storeSuperPack", "storeSuperSaverPack");
-		store.StoreIconGroups.position = new Vector3(0.29302f, -0.87f, 0f);
+		store.StoreIconGroups = Obj("StoreIcons", 0.29302f, -0.87f).transform;
+		foreach (string pack in new[] { "storeNOADS", "storeBasicPack", "storeValuePack", "storeMegaPack", "storeSuperPack", "storeSuperSaverPack" })
+		{
+			Gui(pack, -0.87f, store.StoreIconGroups);
+		}
 
 		GameObject lion = Obj("menulion");
 		lion.AddComponent<AudioSource>();
@@ -227,7 +230,7 @@ public static class Scenes
 		{
 			Gui(panel, -1f);
 		}
-		Gui("Boost", 0.8f).gameObject.AddComponent<_boost>();
+		Gui("Boost", 0.8f).gameObject.AddComponent<_boost>().FadeTime = 10f;
 		GUITexture map = Gui("Map", 0.935f);
 		map.transform.position = new Vector3(1f, 0.935f, 10f);
 		map.pixelInset = new Rect(-100f, 0f, 80f, 30f);
