@@ -230,10 +230,6 @@ namespace UnityEngine
 			Application.loadedLevel = 0;
 		}
 
-		internal static void Print(string line) { Log(line); }
-
-		internal static List<GameObject> Live() { return objects; }
-
 		internal static string SceneName(int index) { return sceneNames[index]; }
 
 		internal static AsyncOperation RequestLoad(string scene, bool additive, int frames)
@@ -347,7 +343,7 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Print("Exception in " + target.GetType().Name + "." + name + ": " + e.InnerException);
+				Log("Exception in " + target.GetType().Name + "." + name + ": " + e.InnerException);
 				return null;
 			}
 		}
@@ -526,7 +522,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Print("Exception in " + r.owner.GetType().Name + " coroutine: " + e);
+				Log("Exception in " + r.owner.GetType().Name + " coroutine: " + e);
 				r.stopped = true;
 			}
 			WaitForSeconds wait = r.body.Current as WaitForSeconds;

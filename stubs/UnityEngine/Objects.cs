@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType(Type type)
 		{
-			foreach (GameObject go in Engine.Live())
+			foreach (GameObject go in Engine.objects)
 			{
 				Component c = go.activeInHierarchy ? go.GetComponent(type) : null;
 				if (c)
@@ -175,7 +175,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in Engine.Live())
+			foreach (GameObject go in Engine.objects)
 			{
 				if (go.name == name && go.activeInHierarchy)
 				{
@@ -187,7 +187,7 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			foreach (GameObject go in Engine.Live())
+			foreach (GameObject go in Engine.objects)
 			{
 				if (go.tag == tag && go.activeInHierarchy)
 				{

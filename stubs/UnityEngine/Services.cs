@@ -122,7 +122,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
+		public static void Log(object message) { Engine.Log(message == null ? "Null" : message.ToString()); }
 	}
 
 	public static class Resources
@@ -183,7 +183,7 @@ namespace UnityEngine
 		/// <summary>
 		/// No browser here: the address is printed.
 		/// </summary>
-		public static void OpenURL(string url) { Engine.Print("OpenURL: " + url); }
+		public static void OpenURL(string url) { Engine.Log("OpenURL: " + url); }
 	}
 
 	public struct RaycastHit
