@@ -7,13 +7,13 @@ public class MTSInApps
 	public static MTSInApps Instance = new MTSInApps();
 
 	public string[] allSkus = new string[] {
-		"com.calvivia.lionattack.noads",
-		"com.calvivia.lionattack.unlockalllions",
-		"com.calvivia.lionattack.unlockalllevels",
-		"com.calvivia.lionattack.basicpack",
-		"com.calvivia.lionattack.valuepack",
-		"com.calvivia.lionattack.megapack",
-		"com.calvivia.lionattack.superpack",
-		"com.calvivia.lionattack.supersaverpack"
+		"noads",
+		"unlockalllions",
+		"unlockalllevels",
+		"basicpack",
+		"valuepack",
+		"megapack",
+		"superpack",
+		"supersaverpack"
 	};
 }
