@@ -150,9 +150,11 @@ public static class Scenes
 		Gui("storeBg", 0f, store.StorePageGroup, 0f);
 		Gui("Storeblkscreen", 0f, store.StorePageGroup, 0f);
 		store.StoreIconGroups = Obj("StoreIcons", 0.29302f, -0.87f).transform;
-		foreach (string pack in new[] { "storeNOADS", "storeBasicPack", "storeValuePack", "storeMegaPack", "storeSuperPack", "storeSuperSaverPack" })
+		string[] packs = { "storeNOADS", "storeBasicPack", "storeValuePack", "storeMegaPack", "storeSuperPack", "storeSuperSaverPack" };
+		for (int i = 0; i < packs.Length; i++)
 		{
-			Gui(pack, -0.87f, store.StoreIconGroups);
+			// The last three on page 2: storemove slides the strip 1.03762 to the left for it.
+			Gui(packs[i], -0.87f, store.StoreIconGroups).transform.position += new Vector3(i < 3 ? 0f : 1.03762f, 0f, 0f);
 		}
 
 		GameObject lion = Obj("menulion");

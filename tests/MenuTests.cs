@@ -139,11 +139,14 @@ public class MenuTests : Game
 		int[] skus = { 0, 3, 4, 5, 6, 7 };
 		for (int i = 0; i < packs.Length; i++)
 		{
+			if (i == 3)
+			{
+				Do("click storeNext", "wait 1.2");
+				Assert.Equal(-0.7446f, At("StoreIcons").x, 4);
+			}
 			Do("click " + packs[i], "wait 0.5");
 			Assert.True(Bought(skus[i]));
 		}
-		Do("click storeNext", "wait 1.2");
-		Assert.Equal(-0.7446f, At("StoreIcons").x, 4);
 		Do("click storePrevious", "wait 1.2", "click storeBack", "wait 2");
 		Assert.Equal(0.29302f, At("StoreIcons").x, 4);
 		Assert.Equal(-0.8660201f, At("StoreIcons").y, 4);
