@@ -36,8 +36,8 @@ public static class Player
 	}
 
 	/// <summary>
-	/// wait S, click NAME|X Y, key KEY [S], touch NAME|X Y [S], show [NAME], pref KEY [VALUE],
-	/// answer yes|no, load SCENE.
+	/// wait S, click NAME|X Y, drag X Y X2 Y2 [S], key KEY [S], touch NAME|X Y [S], show [NAME],
+	/// pref KEY [VALUE], answer yes|no, load SCENE.
 	/// </summary>
 	public static void Do(string command)
 	{
@@ -54,6 +54,14 @@ public static class Player
 				break;
 			case "touch":
 				Press(w, (x, y, held) => Engine.Touch(0, x, y, held));
+				break;
+			case "drag":
+				Engine.Mouse(Number(w[1]), Number(w[2]), true);
+				Engine.Frame();
+				Engine.Mouse(Number(w[3]), Number(w[4]), true);
+				Hold(w, 5);
+				Engine.Mouse(Number(w[3]), Number(w[4]), false);
+				Engine.Frame();
 				break;
 			case "key":
 				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1], true);

@@ -112,12 +112,7 @@ public class ScreenTests : Game
 		Assert.Equal("LEVEL2", Scene);
 		Start("lvlselection", "wait 2.6");
 		float x = At("Levelsgroup").x;
-		Engine.Mouse(1000f, 400f, true);
-		Engine.Frame();
-		Engine.Mouse(900f, 400f, true);
-		Engine.Run(1f);
-		Engine.Mouse(900f, 400f, false);
-		Engine.Frame();
+		Do("drag 1000 400 900 400 1");
 		Assert.InRange(At("Levelsgroup").x, x - 0.61f, x - 0.5f);
 		Do("click Back");
 		Assert.Equal("Menu", Scene);
