@@ -232,7 +232,7 @@ public static class Scenes
 		{
 			Gui(panel, -1f);
 		}
-		Gui("Boost", 0.8f).gameObject.AddComponent<_boost>().FadeTime = 10f;
+		Gui("Boost", 0.8f).gameObject.AddComponent<_boost>();
 		GUITexture map = Gui("Map", 0.935f);
 		map.transform.position = new Vector3(1f, 0.935f, 10f);
 		map.pixelInset = new Rect(-100f, 0f, 80f, 30f);
@@ -264,6 +264,7 @@ public static class Scenes
 		newsmoothfollow chase = follow.AddComponent<newsmoothfollow>();
 		chase.Player1 = c;
 		chase.relCameraPos = new Vector3(0f, 2f, -7f);
+		chase.countDownSeconds = 120;
 
 		GameObject ground = Obj("Terrain", 0f, -40f, 0f);
 		ground.AddComponent<Collider>().radius = 10f;

@@ -12,7 +12,6 @@ public class _boost : MonoBehaviour {
 
 	void Start () 
 	{
-		// FadeTime is the divisor below, so it must not be zero in the Inspector.
 		FadeMax = FadeTime;
 		fadein = true;
 	}
@@ -27,8 +26,8 @@ public class _boost : MonoBehaviour {
    {
 	  Color c = guiTexture.color;
 	   
-	  // Alpha rises from 0 to 1 as FadeTime/FadeMax goes from 0 to 0.2, clamped to 1 above that.
-	  float alpha = Mathf.InverseLerp(0, 0.2f, FadeTime / FadeMax);
+	  // Alpha rises from 0 to 1 as FadeTime swings from 1 up to 4.9.
+	  float alpha = Mathf.InverseLerp(1.0f, 4.9f, FadeTime);
       c.a = alpha; 
       guiTexture.color = c;
 	

@@ -6,6 +6,7 @@ public class cameraaction : MonoBehaviour {
 	private GameObject cam1,cam2;
 	private GUITexture joystickhelp,help2;
 	private bool isOnlyOnce;
+	private bool iscamchange;
 	private int fadecount=0;
 
 	// Use this for initialization
@@ -99,10 +100,12 @@ public class cameraaction : MonoBehaviour {
 			{
 				transform.position=GameObject.Find("Cameraposition1").transform.position;
 				transform.LookAt(GameObject.Find("Head").transform);
-				
+				iscamchange=false;
 			}
-			else
+			else if(!iscamchange)
 			{
+				// One look at a time; the flag clears once AIMOVE.camlook is off again.
+				iscamchange=true;
 				StartCoroutine(waitforcamchange());
 			}
 		if(gameObject.name== "Main Camera")

@@ -240,7 +240,7 @@ public class leveltarget : MonoBehaviour
 
    	//Every time the animals gets killed the the target animal killed count gets incremented.
 
-   	if(zebrakilled==zebratarget&&bearkilled==beartarget&&elephantkilled==elephanttarget&&stagkilled==stagtarget&&rhinokilled==rhinotarget&&boarkilled==boartarget&&wolfkilled==wolftarget&&zebrakilled==zebratarget&& move.animationend)
+   	if(zebrakilled==zebratarget&&bearkilled==beartarget&&elephantkilled==elephanttarget&&stagkilled==stagtarget&&rhinokilled==rhinotarget&&boarkilled==boartarget&&wolfkilled==wolftarget&&zebrakilled==zebratarget&& move.animationend && !islevelcomplete)
 
    	{  
 

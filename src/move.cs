@@ -891,11 +891,11 @@ public class move : MonoBehaviour
 
             }
             // Rounding up shows 1 while any fraction of the last second is left. The level fails
-            // once it reaches 0, meaning restSeconds is in (-1, 0].
+            // once it reaches 0, meaning restSeconds is at most 0.
             roundedRestSeconds = Mathf.CeilToInt(restSeconds);
-            // A kill in progress is not failed at zero. Clearing starthunt makes sure
-            // waitforlevelfail starts only once.
-            if (roundedRestSeconds == 0 && !isattacking && starthunt)
+            // A kill in progress is not failed at zero; the level fails once it ends. Clearing
+            // starthunt makes sure waitforlevelfail starts only once.
+            if (roundedRestSeconds <= 0 && !isattacking && starthunt)
             {
                 starthunt = false;
                 StartCoroutine(waitforlevelfail());

@@ -33,7 +33,7 @@ public class newsmoothfollow : MonoBehaviour
     public static int roundedRestSeconds;
     private int displaySeconds;
     private int displayMinutes;
-    private int countDownSeconds;
+    public int countDownSeconds;
     private string text;
     public static bool isnotReset = true;
 

@@ -60,8 +60,8 @@ public class standingai : MonoBehaviour
 	void OnTriggerStay(Collider col) {
 		if(col.gameObject.name == "Liontrigger" )
 		{
-			// Once set, this flag is never cleared, so the animal hides on a later attack even
-			// after the lion has left.
+			// Set while the lion is in reach and cleared when it leaves, so the animal hides only
+			// on an attack made here.
 			readytodisappear = true;
  			if(move.attackbtn.gameObject.activeInHierarchy)
 			{
@@ -75,6 +75,7 @@ public class standingai : MonoBehaviour
 
 	void OnTriggerExit(Collider col) {
 		light.gameObject.SetActive (false);
+		readytodisappear = false;
 	}
 
 

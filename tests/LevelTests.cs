@@ -65,6 +65,7 @@ public class LevelTests : Game
 			leveltarget.zebrakilled = leveltarget.stagkilled = leveltarget.boarkilled = 1;
 			move.animationend = true;
 			Do("wait 5");
+			Assert.Empty(Find("complete").GetComponents<iTween>());
 			foreach (string star in stars)
 			{
 				Assert.Equal(star == stars[i] ? 0.5f : -1f, At(star).y, 3);
@@ -111,6 +112,13 @@ public class LevelTests : Game
 		Assert.Equal("LEVEL2", Scene);
 		Do("wait 6");
 		Assert.Equal("levelfail", Scene);
+
+		Start("LEVEL2", "key UpArrow 2.4", "wait 5");
+		leveltarget.zebrakilled = leveltarget.stagkilled = leveltarget.boarkilled = 1;
+		move.animationend = true;
+		Do("wait 1");
+		Assert.False(Find("Run").activeSelf);
+		Assert.Equal(new Vector3(10f, 0f, 1f), At("Controllers"));
 	}
 
 	[Fact]
@@ -132,6 +140,9 @@ public class LevelTests : Game
 		Assert.True(move.starthunt);
 		Assert.Contains("00:03", Engine.Labels);
 		Assert.Equal("LEVEL2", Scene);
+		move.isattacking = false;
+		Do("wait 3.1");
+		Assert.Equal("levelfail", Scene);
 	}
 
 	[Fact]
@@ -220,6 +231,15 @@ public class LevelTests : Game
 		Assert.True(bear.IsPlaying("Attack"));
 		Do("key UpArrow 0.5", "wait 0.1");
 		Assert.True(bear.IsPlaying("idle1"));
+		Transform lion = Find("Capsule").transform;
+		Vector3 away = lion.position;
+		lion.position = At("BEAR");
+		Do("wait 0.1");
+		lion.position = away;
+		Do("wait 0.1");
+		move.isattacking = true;
+		Do("wait 0.1");
+		Assert.True(Find("BEAR").activeSelf);
 	}
 
 	[Fact]
@@ -245,7 +265,7 @@ public class LevelTests : Game
 		Start("LEVEL2", "wait 2");
 		Vector3 trail = At("Followcam") - At("Capsule");
 		Assert.Equal(7f, new Vector3(trail.x, 0f, trail.z).magnitude, 2);
-		Assert.Contains("00:01", Engine.Labels);
+		Assert.Contains("01:59", Engine.Labels);
 		Transform grass = Find("grass").transform;
 		Assert.True(Vector3.Dot(grass.TransformDirection(Vector3.forward), (At("Main Camera") - grass.position).normalized) > 0.99f);
 		Assert.Equal(Quaternion.identity, Find("GRASS").transform.Cast<Transform>().Last().rotation);
@@ -258,7 +278,7 @@ public class LevelTests : Game
 			Engine.Frame();
 			low = System.Math.Min(low, Alpha("Boost"));
 		}
-		Assert.InRange(low, 0.45f, 0.6f);
+		Assert.InRange(low, 0f, 0.1f);
 
 		Vector3 mapStart = At("CameraMap");
 		Do("click 1200 700", "wait 1");
