@@ -15,8 +15,8 @@ public class LoadingScreen : MonoBehaviour
 	 
 	void Update ()
 	{
-		// The A key starts loading levelToLoad.
-		if (Input.GetKeyDown (KeyCode.A))
+		// The A key starts loading levelToLoad, once: the text shows from the first press.
+		if (Input.GetKeyDown (KeyCode.A) && !text.activeSelf)
 		{
 			StartCoroutine (DisplayLoadingScreen (levelToLoad));	
 		}

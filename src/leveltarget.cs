@@ -270,7 +270,7 @@ public class leveltarget : MonoBehaviour
 
 		{
 
-			if (GameObject.Find("Run").guiTexture.HitTest(touch.position) && GameObject.Find("Run").activeInHierarchy)
+			if (move.runbtn.HitTest(touch.position) && move.runbtn.gameObject.activeInHierarchy)
 
 			{
 
@@ -317,7 +317,7 @@ public class leveltarget : MonoBehaviour
 
 		}
 
-		if (touch.phase == TouchPhase.Canceled && GameObject.Find("Run").guiTexture.HitTest(touch.position) && GameObject.Find("Run").activeInHierarchy)
+		if (touch.phase == TouchPhase.Canceled && move.runbtn.HitTest(touch.position) && move.runbtn.gameObject.activeInHierarchy)
 
 		{
 
@@ -356,13 +356,13 @@ public class leveltarget : MonoBehaviour
 				}
 
 				// A different finger lifting over the Run button is ignored here.
-				if (touch.fingerId == fingerid && GameObject.Find("Run").guiTexture.HitTest(touch.position) && GameObject.Find("Run").activeInHierarchy)
+				if (touch.fingerId == fingerid && move.runbtn.HitTest(touch.position) && move.runbtn.gameObject.activeInHierarchy)
 
 				{
 
 					ishold = false;
 
-					if (GameObject.Find("Run").guiTexture.GetScreenRect().Contains(touch.position))
+					if (move.runbtn.GetScreenRect().Contains(touch.position))
 
 					{
 

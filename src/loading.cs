@@ -23,7 +23,9 @@ public class loading : MonoBehaviour {
 	
 	float progress = Application.GetStreamProgressForLevel ("" + levelname);
 
-	// Starts a new wait every frame; stream progress, 0 to 1, becomes seconds.
+	// Once the level is fully streamed, starts a new wait every frame; progress, then 1, becomes
+	// seconds.
+	if (progress == 1)
 	StartCoroutine (waittoload (progress));
 
 	}

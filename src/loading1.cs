@@ -26,9 +26,12 @@ public class loading1 : MonoBehaviour
 
 	private void Update()
 	{
-		// Progress runs 0 to 1 and doubles as the wait in seconds; a new coroutine starts every
-		// frame until the load happens.
+		// Progress runs 0 to 1 and, once it is 1, doubles as the wait in seconds; a new coroutine
+		// starts every frame until the load happens.
 		float streamProgressForLevel = Application.GetStreamProgressForLevel(string.Concat(string.Empty, loading1.levelname1));
-		base.StartCoroutine(this.waittoload(streamProgressForLevel));
+		if (streamProgressForLevel == 1f)
+		{
+			base.StartCoroutine(this.waittoload(streamProgressForLevel));
+		}
 	}
 }

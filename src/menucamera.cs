@@ -340,7 +340,7 @@ public class menucamera : MonoBehaviour
     }
 
     /// <summary>
-    /// lvlsactive is set by a tile tap and gates lvlPlay. inlevels is true while level selection is
+    /// lvlsactive is set by a tile tap, cleared on leaving, and gates lvlPlay. inlevels is true while level selection is
     /// open.
     /// </summary>
     bool lvlsactive;
@@ -837,6 +837,7 @@ public class menucamera : MonoBehaviour
     /// </summary>
     void lvldown()
     {
+        lvlsactive = false;
         iTween.MoveTo(lvlFooter, iTween.Hash("y", -0.2660447f, "time", 1, "delay", 0.01, "easetype", "easeInExpo"));
         iTween.MoveTo(lvlPlay.gameObject, iTween.Hash("y", -0.5485449f, "time", 1, "delay", 0.01, "easetype", "easeInExpo"));
         iTween.MoveTo(lvlBack.gameObject, iTween.Hash("y", 1.300201f, "time", 1, "delay", 0.01, "easetype", "easeInExpo"));

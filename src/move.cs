@@ -365,7 +365,7 @@ public class move : MonoBehaviour
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
-                if (GameObject.Find("Run").guiTexture.HitTest(Input.GetTouch(i).position) && GameObject.Find("Run").activeInHierarchy)
+                if (runbtn.HitTest(Input.GetTouch(i).position) && runbtn.gameObject.activeInHierarchy)
                 {
 
                 }
@@ -521,18 +521,9 @@ public class move : MonoBehaviour
 
         }
         GameObject.Find("Main Camera").transform.position = GameObject.Find("Cameraposition1").transform.position;
-        foreach (Transform item in transform)
-        {
-            if (item.name == "Main Camera")
-            {
-
-                item.transform.position = GameObject.Find("Cameraposition1").transform.position;
-
-                // The camera goes back under Cameraposition, which undoes the unparenting done in
-                // Attack.
-                item.parent = GameObject.Find("Cameraposition").transform;
-            }
-        }
+        // Attack took the camera out of this transform, so it is found by name. It goes back under
+        // Cameraposition, which undoes that unparenting.
+        GameObject.Find("Main Camera").transform.parent = GameObject.Find("Cameraposition").transform;
 
         animationend = true;//cameraaction
         iseating = false;
@@ -576,16 +567,7 @@ public class move : MonoBehaviour
         controlbtn.transform.position = new Vector3(0f, 0f, 1f);
         attackbtn.gameObject.SetActive(false);
         isattacking = false;
-        foreach (Transform item in transform)
-        {
-            if (item.name == "Main Camera")
-            {
-
-                item.transform.position = GameObject.Find("Cameraposition1").transform.position;
-
-                item.parent = GameObject.Find("Cameraposition").transform;
-            }
-        }
+        GameObject.Find("Main Camera").transform.parent = GameObject.Find("Cameraposition").transform;
 
     }
     /// <summary>

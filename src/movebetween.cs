@@ -29,8 +29,8 @@ public class movebetween : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
-		// Past the last index wraps to 0; without loop the component disables but still steps once
-		// toward waypoint 0 this frame.
+		// Past the last index wraps to 0; without loop the component disables and stays at the
+		// last waypoint.
 		if (Vector3.Distance(this._transform.position, this.waypoints[this.targetwaypoint].position) <= this.waypointRadius)
 		{
 			this.targetwaypoint++;
@@ -40,6 +40,7 @@ public class movebetween : MonoBehaviour
 				if (!this.loop)
 				{
 					base.enabled = false;
+					return;
 				}
 			}
 		}

@@ -48,6 +48,9 @@ public class newsmoothfollow : MonoBehaviour
 
     void Update()
     {
+        // Like Cam, nothing is followed once the player is gone.
+        if (!Player1)
+            return;
 
         if (camviewvalue == 1)
         {
