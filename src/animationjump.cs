@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class animationjump : MonoBehaviour
 {
-	public animationjump()
-	{
-	}
-
 	private void Start()
 	{
 		// Starts the kill clip five seconds in rather than at its beginning.

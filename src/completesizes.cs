@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class completesizes : MonoBehaviour
 {
-	public completesizes()
-	{
-	}
-
 	private void Start()
 	{
 		Debug.Log("cONGRATS");

@@ -8,10 +8,6 @@ public class escape : MonoBehaviour
 
 	private float distance;
 
-	public escape()
-	{
-	}
-
 	private void Start()
 	{
 		// Reset here because a static field keeps its value across scene loads.

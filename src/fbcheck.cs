@@ -9,10 +9,6 @@ public class fbcheck : MonoBehaviour
 	/// </summary>
 	public static bool isscreenshot;
 
-	public fbcheck()
-	{
-	}
-
 	private void OnGUI()
 	{
 		GUI.Label(new Rect(100f, 100f, 100f, 100f), string.Concat(string.Empty, this.textss));

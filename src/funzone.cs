@@ -12,10 +12,6 @@ public class funzone : MonoBehaviour
 
 	private int i;
 
-	public funzone()
-	{
-	}
-
 	private void Awake()
 	{
 		// Only values 1 to 3 change anything; any other funnumber leaves all three themes as they

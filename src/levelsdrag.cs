@@ -10,10 +10,6 @@ public class levelsdrag : MonoBehaviour
 
 	private Vector3 pos;
 
-	public levelsdrag()
-	{
-	}
-
 	private void OnMouseDown()
 	{
 		this.pos1 = Input.mousePosition.x;

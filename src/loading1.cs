@@ -8,10 +8,6 @@ public class loading1 : MonoBehaviour
 
 	public static string levelname1;
 
-	public loading1()
-	{
-	}
-
 	private void Awake()
 	{
 		this.bg = GameObject.Find("bg").guiTexture;

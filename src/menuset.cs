@@ -15,10 +15,6 @@ public class menuset : MonoBehaviour
 
 	private Vector3 camstartrota = new Vector3(344.0008f, 226.0043f, 0.08355702f);
 
-	public menuset()
-	{
-	}
-
 	private void Start()
 	{
 		this.cammainposs = GameObject.Find("cammainposs");

@@ -15,10 +15,6 @@ public class moregamesBtn : MonoBehaviour
 
 	private string loadLevelName;
 
-	public moregamesBtn()
-	{
-	}
-
 	public void SetToActiveButton(GameObject gObject, string loadLevel, int cIndex)
 	{
 		this.loadLevelName = loadLevel;

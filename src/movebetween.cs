@@ -20,10 +20,6 @@ public class movebetween : MonoBehaviour
 
 	private int count;
 
-	public movebetween()
-	{
-	}
-
 	/// <summary>
 	/// waypoints must be non-empty; indexing element 0 of an empty array throws.
 	/// </summary>
