@@ -5,7 +5,7 @@ public class animationjump : MonoBehaviour
 	private void Start()
 	{
 		// Starts the kill clip five seconds in rather than at its beginning.
-		base.animation["kill"].time = 5f;
-		base.animation.Play("kill");
+		animation["kill"].time = 5f;
+		animation.Play("kill");
 	}
 }

@@ -5,7 +5,7 @@ public class completesizes : MonoBehaviour
 	private void Start()
 	{
 		Debug.Log("cONGRATS");
-		foreach (Transform component in base.transform)
+		foreach (Transform component in transform)
 		{
 			Rect pixelInset = component.guiTexture.pixelInset;
 			float width = pixelInset.width;

@@ -17,7 +17,7 @@ public class escape : MonoBehaviour
 
 	private void Update()
 	{
-		this.distance = Vector3.Distance(base.transform.position, this.target.transform.position);
+		this.distance = Vector3.Distance(transform.position, this.target.transform.position);
 		// Latches true within 25 units; nothing here clears it.
 		if (this.distance < 25f)
 		{

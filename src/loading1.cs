@@ -27,7 +27,7 @@ public class loading1 : MonoBehaviour
 		float streamProgressForLevel = Application.GetStreamProgressForLevel(string.Concat(string.Empty, loading1.levelname1));
 		if (streamProgressForLevel == 1f)
 		{
-			base.StartCoroutine(this.waittoload(streamProgressForLevel));
+			StartCoroutine(this.waittoload(streamProgressForLevel));
 		}
 	}
 }

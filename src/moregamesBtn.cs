@@ -22,7 +22,7 @@ public class moregamesBtn : MonoBehaviour
 		// The second tween begins as the first ends, at 0.1 plus 0.1, and on completion calls
 		// RequestToLoadLevel on this object.
 		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart" }));
-		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", base.gameObject }));
+		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", gameObject }));
 	}
 
 	private void Start()
@@ -44,27 +44,27 @@ public class moregamesBtn : MonoBehaviour
 		// "newgms_a_b" splits into 3 and shows m2.
 		if ((int)strArrays1.Length <= 1)
 		{
-			base.transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
+			transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
 		}
 		else if ((int)strArrays1.Length == 2)
 		{
-			base.transform.guiTexture.texture = Resources.Load("Moregames/m1") as Texture2D;
+			transform.guiTexture.texture = Resources.Load("Moregames/m1") as Texture2D;
 		}
 		else if ((int)strArrays1.Length == 3)
 		{
-			base.transform.guiTexture.texture = Resources.Load("Moregames/m2") as Texture2D;
+			transform.guiTexture.texture = Resources.Load("Moregames/m2") as Texture2D;
 		}
 		else if ((int)strArrays1.Length == 4)
 		{
-			base.transform.guiTexture.texture = Resources.Load("Moregames/m3") as Texture2D;
+			transform.guiTexture.texture = Resources.Load("Moregames/m3") as Texture2D;
 		}
 		else if ((int)strArrays1.Length == 5)
 		{
-			base.transform.guiTexture.texture = Resources.Load("Moregames/m4") as Texture2D;
+			transform.guiTexture.texture = Resources.Load("Moregames/m4") as Texture2D;
 		}
 		else if ((int)strArrays1.Length >= 6)
 		{
-			base.transform.guiTexture.texture = Resources.Load("Moregames/m5") as Texture2D;
+			transform.guiTexture.texture = Resources.Load("Moregames/m5") as Texture2D;
 		}
 	}
 
@@ -74,7 +74,7 @@ public class moregamesBtn : MonoBehaviour
 		{
 			btnClick.AddComponent<ButtonScalingAnimation>();
 		}
-		btnClick.GetComponent<ButtonScalingAnimation>().OnButtonClick(base.gameObject);
+		btnClick.GetComponent<ButtonScalingAnimation>().OnButtonClick(gameObject);
 	}
 
 	private void OnMouseDown()
@@ -82,7 +82,7 @@ public class moregamesBtn : MonoBehaviour
 		this.SetToActiveButton(this.Moregames.gameObject, string.Empty, 1);
 		// Moves the pending names into oldgames so later Start calls do not add them as new again.
 		PlayerPrefs.SetString("oldgames", string.Concat(new string[] { PlayerPrefs.GetString("oldgames"), "_", PlayerPrefs.GetString("newgamename") }));
-		base.transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
+		transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
 		// A single part, so the badge shows m until another name arrives.
 		PlayerPrefs.SetString("newgamename", "newgms");
 		Debug.Log("MoreGames>>>");

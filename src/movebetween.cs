@@ -35,7 +35,7 @@ public class movebetween : MonoBehaviour
 				this.targetwaypoint = 0;
 				if (!this.loop)
 				{
-					base.enabled = false;
+					enabled = false;
 					return;
 				}
 			}
@@ -66,7 +66,7 @@ public class movebetween : MonoBehaviour
 
 	private void Start()
 	{
-		this._transform = base.transform;
+		this._transform = transform;
 		this.targetwaypoint = 0;
 		this.count = 0;
 	}
