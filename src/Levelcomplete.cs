@@ -113,7 +113,7 @@ public class Levelcomplete : MonoBehaviour
 		currentIndex = cIndex;
 		// Shrinks the button slightly, then scales it to zero and names RequestToLoadLevel on this
 		// object as the completion callback.
-		iTween.ScaleTo (gObject.gameObject, iTween.Hash ("x", (double)-0.02, "y", (double)-0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart"));
+		iTween.ScaleTo (gObject.gameObject, iTween.Hash ("x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart"));
 		iTween.ScaleTo (gObject.gameObject, iTween.Hash ("x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", gameObject));
 	}
 

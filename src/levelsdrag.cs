@@ -33,7 +33,7 @@ public class levelsdrag : MonoBehaviour
 
 	private void Start()
 	{
-		transform.guiTexture.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		transform.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 	}
 
 	private void Update()

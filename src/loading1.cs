@@ -11,7 +11,7 @@ public class loading1 : MonoBehaviour
 	private void Awake()
 	{
 		this.bg = GameObject.Find("bg").guiTexture;
-		this.bg.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.bg.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 	}
 
 	private IEnumerator waittoload(float sec)

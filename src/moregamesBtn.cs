@@ -42,27 +42,27 @@ public class moregamesBtn : MonoBehaviour
 		this.count = GameObject.Find("countTxt");
 		// Badge image by part count: one part shows m, two show m1, up to m5 for six or more;
 		// "newgms_a_b" splits into 3 and shows m2.
-		if ((int)strArrays1.Length <= 1)
+		if (strArrays1.Length <= 1)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
 		}
-		else if ((int)strArrays1.Length == 2)
+		else if (strArrays1.Length == 2)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m1") as Texture2D;
 		}
-		else if ((int)strArrays1.Length == 3)
+		else if (strArrays1.Length == 3)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m2") as Texture2D;
 		}
-		else if ((int)strArrays1.Length == 4)
+		else if (strArrays1.Length == 4)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m3") as Texture2D;
 		}
-		else if ((int)strArrays1.Length == 5)
+		else if (strArrays1.Length == 5)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m4") as Texture2D;
 		}
-		else if ((int)strArrays1.Length >= 6)
+		else if (strArrays1.Length >= 6)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m5") as Texture2D;
 		}

@@ -30,7 +30,7 @@ public class movebetween : MonoBehaviour
 		if (Vector3.Distance(this._transform.position, this.waypoints[this.targetwaypoint].position) <= this.waypointRadius)
 		{
 			this.targetwaypoint++;
-			if (this.targetwaypoint >= (int)this.waypoints.Length)
+			if (this.targetwaypoint >= this.waypoints.Length)
 			{
 				this.targetwaypoint = 0;
 				if (!this.loop)
@@ -50,7 +50,7 @@ public class movebetween : MonoBehaviour
 		{
 			return;
 		}
-		for (int i = 0; i < (int)this.waypoints.Length; i++)
+		for (int i = 0; i < this.waypoints.Length; i++)
 		{
 			Gizmos.color = new Color(0.9f, 0f, 0f, 0.3f);
 			Gizmos.DrawSphere(this.waypoints[i].position, this.waypointRadius);
