@@ -11,7 +11,7 @@ public class fbcheck : MonoBehaviour
 
 	private void OnGUI()
 	{
-		GUI.Label(new Rect(100f, 100f, 100f, 100f), string.Concat(string.Empty, this.textss));
+		GUI.Label(new Rect(100f, 100f, 100f, 100f), "" + this.textss);
 		if (GUI.Button(new Rect(100f, 100f, 100f, 100f), "Screen"))
 		{
 			fbcheck.isscreenshot = true;

@@ -17,14 +17,14 @@ public class loading1 : MonoBehaviour
 	private IEnumerator waittoload(float sec)
 	{
 		yield return new WaitForSeconds(sec);
-		Application.LoadLevel(string.Concat(string.Empty, loading1.levelname1));
+		Application.LoadLevel("" + loading1.levelname1);
 	}
 
 	private void Update()
 	{
 		// Progress runs 0 to 1 and, once it is 1, doubles as the wait in seconds; a new coroutine
 		// starts every frame until the load happens.
-		float streamProgressForLevel = Application.GetStreamProgressForLevel(string.Concat(string.Empty, loading1.levelname1));
+		float streamProgressForLevel = Application.GetStreamProgressForLevel("" + loading1.levelname1);
 		if (streamProgressForLevel == 1f)
 		{
 			StartCoroutine(this.waittoload(streamProgressForLevel));

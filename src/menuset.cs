@@ -20,8 +20,8 @@ public class menuset : MonoBehaviour
 		this.cammainposs = GameObject.Find("cammainposs");
 		this.camstrtposs = GameObject.Find("camstartposs");
 		// Move and rotate share time 6 and delay 0.5, so position and angle arrive together.
-		iTween.MoveTo(gameObject, iTween.Hash(new object[] { "x", this.cammainposs.transform.position.x, "y", this.cammainposs.transform.position.y, "z", this.cammainposs.transform.position.z, "time", 6, "delay", 0.5, "easetype", "easeInOutQuad" }));
-		iTween.RotateTo(gameObject, iTween.Hash(new object[] { "x", this.cammainrota.x, "y", this.cammainrota.y, "z", this.cammainrota.z, "time", 6, "delay", 0.5, "easetype", "easeInOutQuad" }));
+		iTween.MoveTo(gameObject, iTween.Hash("x", this.cammainposs.transform.position.x, "y", this.cammainposs.transform.position.y, "z", this.cammainposs.transform.position.z, "time", 6, "delay", 0.5, "easetype", "easeInOutQuad"));
+		iTween.RotateTo(gameObject, iTween.Hash("x", this.cammainrota.x, "y", this.cammainrota.y, "z", this.cammainrota.z, "time", 6, "delay", 0.5, "easetype", "easeInOutQuad"));
 	}
 
 	private void Update()

@@ -21,48 +21,46 @@ public class moregamesBtn : MonoBehaviour
 		this.currentIndex = cIndex;
 		// The second tween begins as the first ends, at 0.1 plus 0.1, and on completion calls
 		// RequestToLoadLevel on this object.
-		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart" }));
-		iTween.ScaleTo(gObject, iTween.Hash(new object[] { "x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", gameObject }));
+		iTween.ScaleTo(gObject, iTween.Hash("x", -0.02, "y", -0.02, "time", 0.1, "delay", 0.1, "easetype", "easeInOutQuart"));
+		iTween.ScaleTo(gObject, iTween.Hash("x", 0, "y", 0, "time", 0.1, "delay", 0.2, "easetype", "easeInOutQuart", "onComplete", "RequestToLoadLevel", "onCompleteTarget", gameObject));
 	}
 
 	private void Start()
 	{
 		this.Moregames = GameObject.Find("Moregames").guiTexture;
-		string str = PlayerPrefs.GetString("newgamename");
+		string newgames = PlayerPrefs.GetString("newgamename");
 		// Appends the promoted name only if it is in neither list; IndexOf is a substring test, so
 		// a name inside a longer stored name counts as present.
-		if (PlayerPrefs.GetString("oldgames").IndexOf(LoadXML.newgamename) < 0 && str.IndexOf(LoadXML.newgamename) < 0)
+		if (PlayerPrefs.GetString("oldgames").IndexOf(LoadXML.newgamename) < 0 && newgames.IndexOf(LoadXML.newgamename) < 0)
 		{
-			string[] strArrays = new string[] { str, "_", LoadXML.newgamename };
-			PlayerPrefs.SetString("newgamename", string.Concat(strArrays));
+			PlayerPrefs.SetString("newgamename", newgames + "_" + LoadXML.newgamename);
 		}
-		str = PlayerPrefs.GetString("newgamename");
-		char[] chrArray = new char[] { '_' };
-		string[] strArrays1 = str.Split(chrArray);
+		newgames = PlayerPrefs.GetString("newgamename");
+		string[] names = newgames.Split('_');
 		this.count = GameObject.Find("countTxt");
 		// Badge image by part count: one part shows m, two show m1, up to m5 for six or more;
 		// "newgms_a_b" splits into 3 and shows m2.
-		if (strArrays1.Length <= 1)
+		if (names.Length <= 1)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
 		}
-		else if (strArrays1.Length == 2)
+		else if (names.Length == 2)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m1") as Texture2D;
 		}
-		else if (strArrays1.Length == 3)
+		else if (names.Length == 3)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m2") as Texture2D;
 		}
-		else if (strArrays1.Length == 4)
+		else if (names.Length == 4)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m3") as Texture2D;
 		}
-		else if (strArrays1.Length == 5)
+		else if (names.Length == 5)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m4") as Texture2D;
 		}
-		else if (strArrays1.Length >= 6)
+		else if (names.Length >= 6)
 		{
 			transform.guiTexture.texture = Resources.Load("Moregames/m5") as Texture2D;
 		}
@@ -81,7 +79,7 @@ public class moregamesBtn : MonoBehaviour
 	{
 		this.SetToActiveButton(this.Moregames.gameObject, string.Empty, 1);
 		// Moves the pending names into oldgames so later Start calls do not add them as new again.
-		PlayerPrefs.SetString("oldgames", string.Concat(new string[] { PlayerPrefs.GetString("oldgames"), "_", PlayerPrefs.GetString("newgamename") }));
+		PlayerPrefs.SetString("oldgames", PlayerPrefs.GetString("oldgames") + "_" + PlayerPrefs.GetString("newgamename"));
 		transform.guiTexture.texture = Resources.Load("Moregames/m") as Texture2D;
 		// A single part, so the badge shows m until another name arrives.
 		PlayerPrefs.SetString("newgamename", "newgms");
