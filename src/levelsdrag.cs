@@ -20,8 +20,8 @@ public class levelsdrag : MonoBehaviour
 		this.pos2 = Input.mousePosition.x;
 		// Offset is measured from the press point, not the last frame, so a held drag keeps
 		// moving; 100 pixels moves 0.01 units per frame.
-		float single = (this.pos1 - this.pos2) / 10000f;
-		Group.transform.position = new Vector3(Group.transform.position.x - single, Group.transform.position.y, Group.transform.position.z);
+		float offset = (this.pos1 - this.pos2) / 10000f;
+		Group.transform.position = new Vector3(Group.transform.position.x - offset, Group.transform.position.y, Group.transform.position.z);
 	}
 
 	private void OnMouseUp()

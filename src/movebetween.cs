@@ -55,11 +55,11 @@ public class movebetween : MonoBehaviour
 			Gizmos.color = new Color(0.9f, 0f, 0f, 0.3f);
 			Gizmos.DrawSphere(this.waypoints[i].position, this.waypointRadius);
 			Gizmos.color = Color.red;
-			Vector3 vector3 = this.waypoints[i].position;
+			Vector3 position = this.waypoints[i].position;
 			if (i > 0)
 			{
-				Vector3 vector31 = this.waypoints[i - 1].position;
-				Gizmos.DrawLine(vector31, vector3);
+				Vector3 previous = this.waypoints[i - 1].position;
+				Gizmos.DrawLine(previous, position);
 			}
 		}
 	}
