@@ -28,8 +28,8 @@ public class Levelfail : MonoBehaviour {
 			int newguiresizefont=Screen.width/36;
 			GameObject.Find("Reward").guiText.text=leveltarget.Levelrewardassingned.ToString();
 			GameObject.Find("Collectedcoins").guiText.text=leveltarget.coinscollected.ToString();
-			GameObject.Find("Coinsamount").guiText.text=coinscollectiontotal.ToString();;
-			GameObject.Find("Totalamount").guiText.text=PlayerPrefs.GetInt(gameEnum.Totalcash).ToString();;
+			GameObject.Find("Coinsamount").guiText.text=coinscollectiontotal.ToString();
+			GameObject.Find("Totalamount").guiText.text=PlayerPrefs.GetInt(gameEnum.Totalcash).ToString();
 
 			GameObject.Find("Reward").guiText.fontSize=newguiresizefont;
 			GameObject.Find("Coinsamount").guiText.fontSize=newguiresizefont;
