@@ -115,7 +115,7 @@ public class leveltarget : MonoBehaviour
 
  	// The prefab name is "Lion" followed by Upgradelion.lionnumber, so a matching prefab must
  	// exist under Resources for every value that number can take.
- 	GameObject getlion = (GameObject)Instantiate(Resources.Load("Lion" + Upgradelion.lionnumber) as GameObject, GameObject.Find("Playerpos").transform.position, GameObject.Find("Playerpos").transform.rotation);
+ 	Instantiate(Resources.Load("Lion" + Upgradelion.lionnumber) as GameObject, GameObject.Find("Playerpos").transform.position, GameObject.Find("Playerpos").transform.rotation);
 
  	iTween.FadeTo(GameObject.Find("Screen").gameObject, iTween.Hash("alpha", 0, "time", 0.5f, "delay", 0.01,	"easetype", "easeOutQuint"));
 
